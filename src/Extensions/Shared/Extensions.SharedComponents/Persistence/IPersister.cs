@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Extensions.SharedComponents.Persistence
+{
+	public interface IPersister<T>
+	{
+		IEnumerable<T> Load();
+		void Save(IEnumerable<T> items);
+	}
+}

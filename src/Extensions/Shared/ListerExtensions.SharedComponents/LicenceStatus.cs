@@ -1,0 +1,9 @@
+namespace Extensions.SharedComponents
+{
+	public enum LicenceStatus
+	{
+		Licensed,
+		AllSeatsInUse,
+		NotLicensed
+	}
+}

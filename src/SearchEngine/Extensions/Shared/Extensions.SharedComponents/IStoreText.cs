@@ -1,0 +1,8 @@
+namespace Extensions.SharedComponents
+{
+	public interface IStoreText
+	{
+		string Load();
+		void Save(string text);
+	}
+}
