@@ -25,10 +25,10 @@ namespace Extensions.SharedComponents
         private static MethodInfo addDongleLicenseMethod = licensorType.GetMethod("AddDongleLicense",new[] {leveledProductType});
 
         private static readonly object ifNoOtherDongleFound = Enum.Parse(netHaspOptionType, "IfNoOtherDongleFoundAndNetHaspIniFileExists");
-        private static readonly object alwaysUseNetHasp = Enum.Parse(netHaspOptionType, "AlwaysUseNetHasp");
+        private static readonly dynamic alwaysUseNetHasp = Enum.Parse(netHaspOptionType, "AlwaysUseNetHasp");
         private static readonly object fullProductLevel = Enum.Parse(productLevelType, "Full");
 
-        private object leveledProduct;
+        private dynamic leveledProduct;
         private object rdbLeveledProduct;
 
         public HaspLicensor(int productDongleId, int embargoNumber)
@@ -53,8 +53,8 @@ namespace Extensions.SharedComponents
         {
             private readonly object licensor;
             private readonly object haspQuestioner;
-            private readonly object leveledProduct;
-            private readonly object rdbLeveledProduct;
+            private readonly dynamic leveledProduct;
+            private readonly dynamic rdbLeveledProduct;
 
             public HaspSeat(object licensor, object haspQuestioner, object leveledProduct, object rdbLeveledProduct)
             {
