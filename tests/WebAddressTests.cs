@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Extensions.SharedComponents;
 using Pritelio.Atlanta.Program;
 using Xunit;
 
