@@ -53,6 +53,10 @@ namespace Extensions.SharedComponents.Tests
 			new NamePersister(fileName).Save(new[] { "one", "two" });
 
 			Assert.Equal(new[] { "one", "two" }, new NamePersister(fileName).Load());
+
+			var persister = new NamePersister(fileName);
+			persister.Save(persister.Load().Concat(new[] { "three" }));
+			Assert.Equal(new[] { "one", "two", "three" }, new NamePersister(fileName).Load());
 		}
 
 		[Fact]

@@ -59,8 +59,9 @@ namespace Extensions.SharedComponents.Persistence
 
 		public void Save(IEnumerable<T> itemsToSave)
 		{
+			var newItems = itemsToSave.ToList();
 			items.Clear();
-			items.AddRange(itemsToSave);
+			items.AddRange(newItems);
 
 			var document = new XDocument(
 				new XDeclaration("1.0", "utf-8", "yes"),
