@@ -54,10 +54,10 @@ namespace Extensions.SharedComponents
 
         private void OnSuccess(Dispatcher uiDispatcher, TResult results)
         {
-            uiDispatcher.Invoke((() =>
+            uiDispatcher.Invoke(() =>
                                     {
                                         search.OnSuccess(results);
-                                    }));
+                                    });
         }
 
         private void RunProcess()
@@ -75,11 +75,11 @@ namespace Extensions.SharedComponents
             }
             catch (Exception ex)
             {
-                UiDispatcher.Invoke((() =>
+                UiDispatcher.Invoke(() =>
                                         {
                                             Finished(this, new EventArgs());
                                             OnFailed(ex);
-                                        }));
+                                        });
             }
         }
 

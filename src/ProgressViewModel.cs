@@ -96,7 +96,7 @@ namespace Extensions.SharedComponents
         }
 
         /// <summary>
-        /// In case PercentCompalte is set from non UI thread
+        /// In case PercentComplete is set from non UI thread
         /// </summary>
         public double PercentComplete
         {
@@ -107,11 +107,10 @@ namespace Extensions.SharedComponents
             set
             {
                 if(ProcessCanceled)throw new OperationCanceledException();
-                var newValue = value;
-                if (newValue == percentComplete) return;
+                if (value == percentComplete) return;
                 UiDispatcher.Invoke(new Action(() =>
                                                    {
-                                                       percentComplete = newValue;
+                                                       percentComplete = value;
                                                        RaisePropertyChanged(() => PercentComplete);
                                                    }));
             }

@@ -21,7 +21,7 @@ namespace Extensions.SharedComponents
 
         public object ConvertBack(object value, Type type, object parameter, CultureInfo culture)
         {
-            throw new System.NotSupportedException();
+            throw new NotSupportedException();
         }
     }
 }

@@ -15,8 +15,8 @@ namespace Extensions.SharedComponents
 	{
 		public static Uri Open<T>(string type, string pluginName, string pageId)
 		{
-			var thisAssembly = Assembly.GetAssembly(typeof (T));
-			var uri = new Uri(GetForwardingUriString(type, pageId, pluginName, thisAssembly.GetName().Version.ToString()));
+			var pluginAssembly = Assembly.GetAssembly(typeof (T));
+			var uri = new Uri(GetForwardingUriString(type, pageId, pluginName, pluginAssembly.GetName().Version.ToString()));
 			uri.Navigate();
 			return uri;
 		}
